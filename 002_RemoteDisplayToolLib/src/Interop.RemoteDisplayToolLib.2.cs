@@ -18,6 +18,27 @@ namespace RemoteDisplayToolLib {
         public _IRemoteDisplayActiveXEvents_EventProvider(object RCWin) {
             this.m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) RCWin;
 	}
+        /// <summary>
+        /// Unadvises every sink helper's cookie from the connection point, then releases it.
+        /// </summary>
+#pragma warning disable 465
+        public void Finalize() {
+#pragma warning restore 465
+            System.Threading.Monitor.Enter(this);
+            try {
+                if (this.m_ConnectionPoint != null) {
+                    foreach (_IRemoteDisplayActiveXEvents_SinkHelper helper in this.m_aEventSinkHelpers) {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
+            catch (System.Exception) {
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
         public void Dispose() {
             // Suppressing finalization afterwards keeps the release from running twice.
             this.Finalize();

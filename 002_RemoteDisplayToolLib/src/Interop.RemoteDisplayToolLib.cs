@@ -49,6 +49,34 @@ namespace RemoteDisplayToolLib {
 		void Start_GR([In, MarshalAs(UnmanagedType.BStr)] string IPAdd, [In] short sRecType, [In] short sWebUserID, [In] int Securebit);
 	}
 
+	/// <summary>
+	/// The control's source (event) interface; no file handles an event, so it has no members.
+	/// </summary>
+	[Guid("DE5FF210-263E-42EB-95D3-8DBCEC99C17F")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+	[ComImport]
+	public interface _IRemoteDisplayActiveXEvents {
+	}
+
+	/// <summary>
+	/// The event interface that the event provider implements and the coclass exposes.
+	/// </summary>
+	[ComEventInterface(typeof(_IRemoteDisplayActiveXEvents), typeof(_IRemoteDisplayActiveXEvents_EventProvider))]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
+	public interface _IRemoteDisplayActiveXEvents_Event {
+	}
+
+	/// <summary>
+	/// The coclass interface: IRemoteDisplayActiveX plus the event interface.
+	/// </summary>
+	[Guid("52D51251-CA7D-4603-8561-9CCDF9DCAB2F")]
+	[CoClass(typeof(RemoteDisplayActiveXClass))]
+	[ComImport]
+	public interface RemoteDisplayActiveX : IRemoteDisplayActiveX, _IRemoteDisplayActiveXEvents_Event {
+	}
+
 	#endregion
 	
 	#region CoClasses
