@@ -352,6 +352,19 @@ namespace RemoteDisplayClient
         {
             UnInitializePeerDLL();
         }
+
+        /// <summary>
+        /// The dialog ends by hiding. Under Mono that ends ShowDialog but leaves the forms it
+        /// disabled disabled until the dialog closes, so hiding a modal dialog closes it too.
+        /// </summary>
+        protected override void OnVisibleChanged(System.EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!this.Visible && this.Modal)
+            {
+                this.Close();
+            }
+        }
         #region "Designer generated code"
         //NOTE: The following procedure is required by the Windows Form Designer
         //It can be modified using the Windows Form Designer.  

@@ -154,9 +154,12 @@ namespace RemoteDisplayClient
                     
                     string recorderName = textRecName.Text;
                     string recorderModel = comboRecorderType.SelectedItem.ToString();
-                    // The indexer adds or overwrites, so the flag handed back from this button is
-                    // always 0, even when Find Device stored another value for the same address.
-                    RecorderTLS[ipAddress] =  (byte)0;
+                    // Keeps the flag that Find Device stored for this address; any other address
+                    // is handed back with 0.
+                    if (!RecorderTLS.ContainsKey(ipAddress))
+                    {
+                        RecorderTLS[ipAddress] = (byte)0;
+                    }
                     IdentityUpdateEventArgs e1 = new IdentityUpdateEventArgs(recorderName, ipAddress, recorderModel,RecorderTLS[ipAddress]);
                     // Details go back to the caller through this event, and the form is disposed
                     // right after, which also closes it.
