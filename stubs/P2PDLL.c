@@ -100,10 +100,11 @@ void GetPeerList(PeerDetails **peers, const char *adapterAddress, int setNumber,
 unsigned char getRecorderDetails(PeerDetails **peers, const char *adapterAddress, int setNumber, int *count, int *peerPresent, const char *manualIp)
 {
     struct in_addr address;
+    int capacity = *count > 0 ? 1 : 0;
 
     *count = 0;
     if (manualIp != NULL && inet_pton(AF_INET, manualIp, &address) == 1 && (ntohl(address.s_addr) >> 24) == 127)
-        *count = ask_recorders(peers, *count > 0 ? 1 : 0, adapterAddress, setNumber, address.s_addr);
+        *count = ask_recorders(peers, capacity, adapterAddress, setNumber, address.s_addr);
     *peerPresent = *count > 0;
     return *count > 0 ? peers[0]->tls : 0;
 }
