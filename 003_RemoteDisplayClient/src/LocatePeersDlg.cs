@@ -225,6 +225,11 @@ namespace RemoteDisplayClient
                         }
                     }
                 }
+                // The rows hold copies, so the buffers are freed once read.
+                foreach (IntPtr peer in arrPeers)
+                {
+                    Marshal.FreeHGlobal(peer);
+                }
 
                 // The count check is an equality test. numTry goes up by one per attempt and is
                 // reset here, so with the 10-second timer the search gives up after five attempts.
@@ -321,6 +326,10 @@ namespace RemoteDisplayClient
 
                 // The byte returned by the native call is kept in secureFlag.
                 secureFlag = getRecorderDetails(arrPeers, AdapterIPAddress, recSetNumber, ref arrSize, ref bPeerPresent, manualIpaddr);
+                foreach (IntPtr peer in arrPeers)
+                {
+                    Marshal.FreeHGlobal(peer);
+                }
                 peerDetails.RecorderIP = "";
                 if (bPeerPresent)
                 {

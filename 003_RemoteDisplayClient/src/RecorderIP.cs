@@ -342,6 +342,13 @@ namespace RemoteDisplayClient
         {
             // The adapter box holds IPv4 address strings, not adapter Ids, so the address is what
             // the search receives. The set number text must parse as an integer.
+            // With no Ethernet or Wi-Fi IPv4 adapter the box has no selection, and nothing can be
+            // searched.
+            if (comboNetworkAdapter.SelectedItem == null)
+            {
+                MessageBox.Show(ResMgr.GetString("ID_P2P_NO_DEVICE_FOUND"), ResMgr.GetString("ID_REMOTEDISPLAYTOOL"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             LocatePeersDlg lPeersDlg = new LocatePeersDlg(comboNetworkAdapter.SelectedItem.ToString(), Convert.ToInt32(comboSetNumber.SelectedItem.ToString()));
             lPeersDlg.UpdateRecorderDetails += new LocatePeersDlg.IdentityUpdateHandler(Update_Recorder_details);
             // The form is hidden while the modal search runs. Update_Recorder_details fills the
@@ -418,9 +425,7 @@ namespace RemoteDisplayClient
         }
 
         /// <summary>
-        /// Maps each Ethernet or Wi-Fi adapter's Id to its IPv4 address. An adapter with two IPv4
-        /// addresses makes Add throw on the repeated key, and the catch then returns only what was
-        /// gathered so far.
+        /// Maps each Ethernet or Wi-Fi adapter's Id to its first IPv4 address.
         /// </summary>
         private Dictionary<string, string> GetNetworkAdapterDetails()
         {
@@ -438,7 +443,10 @@ namespace RemoteDisplayClient
                             if (ip.Address.AddressFamily == AddressFamily.InterNetwork)
                             {
                                 string adapterIPAddress = ip.Address.ToString();
-                                adapters.Add(netInterfaceId, adapterIPAddress);
+                                if (!adapters.ContainsKey(netInterfaceId))
+                                {
+                                    adapters.Add(netInterfaceId, adapterIPAddress);
+                                }
                             }
                         }
                     }

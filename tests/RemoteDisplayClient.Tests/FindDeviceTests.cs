@@ -88,6 +88,19 @@ namespace RemoteDisplayClient.Tests
         }
 
         [Fact]
+        public void FindDevice_WithNoAdapter_SaysNoRecorderWasFound()
+        {
+            using (RemoteViewer viewer = Ui.OpenViewer())
+            {
+                Form dialog = Ui.OpenRecorderDialog(viewer, "btnAdd");
+                Ui.Find<ComboBox>(dialog, "comboNetworkAdapter").Items.Clear();
+
+                Assert.Equal(Ui.Strings("ID_P2P_NO_DEVICE_FOUND"), Ui.MessageShownBy(() => Ui.Click(dialog, "btnFindDevice")));
+                dialog.Dispose();
+            }
+        }
+
+        [Fact]
         public void Use_WithNoRecorderSelected_AsksForOne()
         {
             using (LocatePeersDlg peers = new LocatePeersDlg("127.0.0.1", 1))
