@@ -4,11 +4,9 @@ namespace RemoteDisplayToolLib {
         private System.Collections.ArrayList m_aEventSinkHelpers;
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint box1 = null;
-            System.Guid iid = new System.Guid(new byte[] { 0x10,0xf2,0x5f,0xde,0x3e,0x26,0xeb,0x42,0x95,0xd3,0x8d,0xbc,0xec,0x99,0xc1,0x7f });
-            // A failing HRESULT here surfaces as an exception, so the fields below stay unset.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out box1);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) box1;
+            System.Guid iid = typeof(RemoteDisplayToolLib._IRemoteDisplayActiveXEvents).GUID;
+            // A failing HRESULT here surfaces as an exception, so the fields stay unset.
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         /// <summary>
