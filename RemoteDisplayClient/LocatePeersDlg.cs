@@ -28,7 +28,7 @@ namespace RemoteDisplayClient
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 22)]
             public string RecorderFW;
             [MarshalAs(UnmanagedType.I1)]
-            public byte TLSFag;
+            public byte TLSFlag;
         };
 
         public delegate void IdentityUpdateHandler(object sender, IdentityUpdateEventArgs e);
@@ -74,13 +74,13 @@ namespace RemoteDisplayClient
         /// Starts a network-wide search. The first attempt runs immediately, and further attempts
         /// run on each timer tick until a peer is found or the try limit is hit.
         /// </summary>
-        public LocatePeersDlg(string ipadress, int setNumber)
+        public LocatePeersDlg(string adapterAddress, int setNumber)
         {
             InitializeComponent();
             this.Cursor = Cursors.WaitCursor;
             bFindPeer = false;
             InitializePeerDLL();   //Initialize the peer dll - required before any peer operation.
-            AdapterIPAddress = ipadress;
+            AdapterIPAddress = adapterAddress;
             recSetNumber = setNumber;
             this.refreshPeers.Start();
             SearchForNewRecorders();
@@ -90,12 +90,12 @@ namespace RemoteDisplayClient
         /// Looks up one recorder by manualIp. bFindPeer makes timer ticks call findPeer instead of
         /// PopulatePeer.
         /// </summary>
-        public LocatePeersDlg(string ipadress, int setNumber, string manualIp)
+        public LocatePeersDlg(string adapterAddress, int setNumber, string manualIp)
         {
             InitializeComponent();
             this.Cursor = Cursors.WaitCursor;
             InitializePeerDLL();
-            AdapterIPAddress = ipadress;
+            AdapterIPAddress = adapterAddress;
             recSetNumber = setNumber;
             manualIpaddr = manualIp;
             bFindPeer = true;
@@ -168,10 +168,8 @@ namespace RemoteDisplayClient
                 // initialised.
                 for (int i = 0; i < arrSize; i++)
                 {
-                    IntPtr temp = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(PeerDetails)));
-                    PeerDetails d1 = new PeerDetails();
-                    Marshal.StructureToPtr(d1, temp, false);
-                    arrPeers[i] = temp;
+                    arrPeers[i] = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(PeerDetails)));
+                    Marshal.StructureToPtr(new PeerDetails(), arrPeers[i], false);
                 }
 
                 // arrSize goes in as the capacity (100) and comes back as the number of filled
@@ -216,11 +214,11 @@ namespace RemoteDisplayClient
                             this.listPeerDevices.Items.Add(peerRecorder);
                             if (RecorderTLS.ContainsKey(peerDetails.RecorderIP))
                             {
-                                RecorderTLS.Add(peerDetails.RecorderIP, peerDetails.TLSFag);
+                                RecorderTLS.Add(peerDetails.RecorderIP, peerDetails.TLSFlag);
                             }
                             else
                             {
-                                RecorderTLS[peerDetails.RecorderIP] = peerDetails.TLSFag;
+                                RecorderTLS[peerDetails.RecorderIP] = peerDetails.TLSFlag;
                             }
                         }
                     }
@@ -310,7 +308,6 @@ namespace RemoteDisplayClient
             // Call DLL function to get the peer lists
             IntPtr[] arrPeers;
             int arrSize;
-            PeerDetails peerDetails = new PeerDetails();
             try
             {
                 this.numTry++;
@@ -318,10 +315,8 @@ namespace RemoteDisplayClient
                 arrSize = 100;
                 for (int i = 0; i < arrSize; i++)
                 {
-                    IntPtr temp = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(PeerDetails)));
-                    PeerDetails d1 = new PeerDetails();
-                    Marshal.StructureToPtr(d1, temp, false);
-                    arrPeers[i] = temp;
+                    arrPeers[i] = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(PeerDetails)));
+                    Marshal.StructureToPtr(new PeerDetails(), arrPeers[i], false);
                 }
 
                 // The byte returned by the native call is kept in secureFlag.
@@ -330,7 +325,6 @@ namespace RemoteDisplayClient
                 {
                     Marshal.FreeHGlobal(peer);
                 }
-                peerDetails.RecorderIP = "";
                 if (bPeerPresent)
                 {
                     //we found the peers. dont need timer to execute to find more peers
