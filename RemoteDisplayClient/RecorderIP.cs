@@ -158,12 +158,12 @@ namespace RemoteDisplayClient
                     // is handed back with 0.
                     if (!RecorderTLS.ContainsKey(ipAddress))
                     {
-                        RecorderTLS[ipAddress] = (byte)0;
+                        RecorderTLS[ipAddress] = 0;
                     }
-                    IdentityUpdateEventArgs e1 = new IdentityUpdateEventArgs(recorderName, ipAddress, recorderModel,RecorderTLS[ipAddress]);
+                    IdentityUpdateEventArgs args = new IdentityUpdateEventArgs(recorderName, ipAddress, recorderModel,RecorderTLS[ipAddress]);
                     // Details go back to the caller through this event, and the form is disposed
                     // right after, which also closes it.
-                    UpdateRecorderDetails(this, e1);
+                    UpdateRecorderDetails(this, args);
                     base.Dispose();
                 }
                 else
@@ -374,21 +374,17 @@ namespace RemoteDisplayClient
                 RecorderTLS[e.IPAddress] = e.TLSFlag;
 
             }
-            string strIPAddress = e.IPAddress;
-            string recorderName = e.RecorderName;
-            string recorderModel = e.RecorderSeries;
-            string[] ipAddress = strIPAddress.Split('.');
-            textRecName.Text = recorderName;
+            string[] ipAddress = e.IPAddress.Split('.');
+            textRecName.Text = e.RecorderName;
             textIP1.Text = ipAddress[0];
             textIP2.Text = ipAddress[1];
             textIP3.Text = ipAddress[2];
             textIP4.Text = ipAddress[3];
-            this.SetRecorderModel(recorderModel);
+            this.SetRecorderModel(e.RecorderSeries);
         }
 
         private void comboRecorderType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string Rectype =comboRecorderType.SelectedText;
         }
 
         /// <summary>
@@ -396,7 +392,7 @@ namespace RemoteDisplayClient
         /// </summary>
         public static string GetRecorderSeries(int RecorderType)
         {
-            if (RecorderType == 1)
+            if (RecorderType == constants.GR_SERIES)
             {
                 return "GR-Series";
             }
@@ -452,9 +448,8 @@ namespace RemoteDisplayClient
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string error = ex.Message;
             }
 
             return adapters;
